@@ -1,0 +1,29 @@
+/*
+ * Runs after the terminal starts and rewrites the Bracken's bestiary entry and its keyword to use
+ * the new name and the bundle's video, clearing the entry's text.
+ */
+using System.Linq;
+using HarmonyLib;
+
+namespace MwochaTestMod.Patches;
+
+[HarmonyPatch]
+class TerminalPatches
+{
+    [HarmonyPatch(typeof(Terminal), "Start")]
+    [HarmonyPostfix]
+    public static void EditTerminal(Terminal __instance)
+    {
+        // Both entries are looked up by asset name.
+        int index = __instance.enemyFiles.FindIndex(e => e.name == "BrackenFile");
+        int index2 = __instance.terminalNodes.allKeywords.ToList().FindIndex(e => e.name == "Bracken");
+
+        __instance.enemyFiles[index].creatureName = "Mwocha";
+        __instance.enemyFiles[index].displayText = "";
+
+        __instance.enemyFiles[index].displayVideo = ModBase.mogaDog;
+
+
+        __instance.terminalNodes.allKeywords[index2].word = "Mwocha";
+    }
+}
