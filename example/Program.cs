@@ -8,13 +8,12 @@ new GameObject().AddComponent<ModBase>();
 
 var bracken = Game.BuildBracken();
 bracken.Start();
-bracken.Start();
 var model = bracken.transform.Find("FlowermanModel");
 var voice = bracken.creatureAngerVoice;
 Console.WriteLine($"Scan label: {bracken.GetComponentInChildren<ScanNodeProperties>().headerText}");
 Console.WriteLine($"Clips: {voice.clip.name}, pitch {voice.pitch}; {bracken.crackNeckSFX.name}");
 Console.WriteLine($"LOD1 renders: {model.Find("LOD1").GetComponent<Renderer>().enabled}");
-foreach (var cutout in model.Skip(1))
+foreach (var cutout in model.children.Skip(1))
 {
     Console.WriteLine($"Cutout: {cutout.localPosition}, {cutout.localRotation}, scale {cutout.localScale}");
 }
@@ -47,7 +46,7 @@ public static class Game
     {
         var terminal = new GameObject().AddComponent<Terminal>();
         terminal.enemyFiles = [new() { name = "OtherFile", creatureName = "Other", displayText = "About it." }, new() { name = "BrackenFile" }];
-        terminal.terminalNodes.allKeywords = [.. new[] { "Other", "Bracken" }.Select(name => new TerminalKeyword { name = name, word = name })];
+        terminal.terminalNodes.allKeywords = [new() { name = "Other", word = "Other" }, new() { name = "Bracken", word = "Bracken" }];
         return terminal;
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine. A bundle lists asset paths, one a line, each asset named by its path.
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -38,23 +37,20 @@ public class Component : Object
     public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
     public T[] GetComponentsInChildren<T>() =>
-        [.. gameObject.components.OfType<T>(), .. transform.SelectMany(child => child.GetComponentsInChildren<T>())];
+        [.. gameObject.components.OfType<T>(), .. transform.children.SelectMany(child => child.GetComponentsInChildren<T>())];
 }
 
 public class MonoBehaviour : Component { }
 
-public class Transform : Component, IEnumerable<Transform>
+public class Transform : Component
 {
-    readonly List<Transform> children = [];
+    public readonly List<Transform> children = [];
     public Vector3 localPosition, localScale;
     public Quaternion localRotation;
 
     public Transform Find(string name) => children.FirstOrDefault(child => child.gameObject.name == name);
 
     public void SetParent(Transform parent) => parent.children.Add(this);
-
-    public IEnumerator<Transform> GetEnumerator() => children.GetEnumerator();
-    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 }
 
 public class Renderer : Component { public bool enabled = true; }

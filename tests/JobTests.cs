@@ -25,7 +25,7 @@ public class JobTests
     [Fact]
     public void StartWithoutTheBundleLogsTheError()
     {
-        var (loaded, bundle, log) = (ModBase.mogasfx, Path.Combine(AppContext.BaseDirectory, "mwochaassetbundle.bundle"), new StringWriter());
+        var (loaded, model, bundle, log) = (ModBase.mogasfx, ModBase.cutoutModel, Path.Combine(AppContext.BaseDirectory, "mwochaassetbundle.bundle"), new StringWriter());
         Console.SetOut(log);
         File.Move(bundle, bundle + ".away");
         try
@@ -33,11 +33,13 @@ public class JobTests
             new GameObject().AddComponent<ModBase>();
             Assert.Contains("Failed to load moga :(", log.ToString());
             Assert.Empty(ModBase.mogasfx);
+            ModBase.cutoutModel = null;
+            StartedBracken();
         }
         finally
         {
             File.Move(bundle + ".away", bundle);
-            ModBase.mogasfx = loaded;
+            (ModBase.mogasfx, ModBase.cutoutModel) = (loaded, model);
         }
     }
 
@@ -57,7 +59,7 @@ public class JobTests
     {
         var model = StartedBracken().transform.Find("FlowermanModel");
         Assert.False(model.Find("LOD1").GetComponent<Renderer>().enabled);
-        var cutout = Assert.Single(model, child => child.gameObject.name == ModBase.cutoutModel.name);
+        var cutout = Assert.Single(model.children, child => child.gameObject.name == ModBase.cutoutModel.name);
         Assert.Equal((Vector3.zero, new Vector3(90, 0, 0), Vector3.one * 5), (cutout.localPosition, cutout.localRotation.eulerAngles, cutout.localScale));
     }
 

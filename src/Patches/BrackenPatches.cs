@@ -23,6 +23,7 @@ internal class BrackenPatches : BaseUnityPlugin
     static void PatchAudio(FlowermanAI __instance)
     {
         // Needs at least two clips in the list, taken in the order the bundle returned them.
+        if (ModBase.mogasfx.Count < 2) return;
         __instance.creatureAngerVoice.clip = ModBase.mogasfx[0];
 
         // A range from 1 to 1 always yields a pitch of 1.
@@ -43,7 +44,7 @@ internal class BrackenPatches : BaseUnityPlugin
 
         // The first call disables this renderer, so a repeated call stops here and does not add a
         // second cutout.
-        if (renderer != null && renderer.enabled)
+        if (renderer != null && renderer.enabled && ModBase.cutoutModel != null)
         {
             var renderers = __instance.transform.Find("FlowermanModel").GetComponentsInChildren<Renderer>();
             for (int i = 0; i < renderers.Length; i++)
