@@ -8,6 +8,7 @@ new GameObject().AddComponent<ModBase>();
 
 var bracken = Game.BuildBracken();
 bracken.Start();
+bracken.Start();
 var model = bracken.transform.Find("FlowermanModel");
 var voice = bracken.creatureAngerVoice;
 Console.WriteLine($"Scan label: {bracken.GetComponentInChildren<ScanNodeProperties>().headerText}");
@@ -46,7 +47,7 @@ public static class Game
     {
         var terminal = new GameObject().AddComponent<Terminal>();
         terminal.enemyFiles = [new() { name = "OtherFile", creatureName = "Other", displayText = "About it." }, new() { name = "BrackenFile" }];
-        terminal.terminalNodes.allKeywords = [new() { name = "Other", word = "Other" }, new() { name = "Bracken", word = "Bracken" }];
+        terminal.terminalNodes.allKeywords = [.. new[] { "Other", "Bracken" }.Select(name => new TerminalKeyword { name = name, word = name })];
         return terminal;
     }
 }

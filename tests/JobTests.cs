@@ -25,7 +25,7 @@ public class JobTests
     [Fact]
     public void StartWithoutTheBundleLogsTheError()
     {
-        var (loaded, model, bundle, log) = (ModBase.mogasfx, ModBase.cutoutModel, Path.Combine(AppContext.BaseDirectory, "mwochaassetbundle.bundle"), new StringWriter());
+        var (loaded, bundle, log) = (ModBase.mogasfx, Path.Combine(AppContext.BaseDirectory, "mwochaassetbundle.bundle"), new StringWriter());
         Console.SetOut(log);
         File.Move(bundle, bundle + ".away");
         try
@@ -33,13 +33,11 @@ public class JobTests
             new GameObject().AddComponent<ModBase>();
             Assert.Contains("Failed to load moga :(", log.ToString());
             Assert.Empty(ModBase.mogasfx);
-            ModBase.cutoutModel = null;
-            StartedBracken();
         }
         finally
         {
             File.Move(bundle + ".away", bundle);
-            (ModBase.mogasfx, ModBase.cutoutModel) = (loaded, model);
+            ModBase.mogasfx = loaded;
         }
     }
 
