@@ -15,15 +15,15 @@ class TerminalPatches
     public static void EditTerminal(Terminal __instance)
     {
         // Both entries are looked up by asset name.
-        int index = __instance.enemyFiles.FindIndex(e => e.name == "BrackenFile");
-        int index2 = __instance.terminalNodes.allKeywords.ToList().FindIndex(e => e.name == "Bracken");
+        int fileIndex = __instance.enemyFiles.FindIndex(e => e.name == "BrackenFile");
+        int keywordIndex = __instance.terminalNodes.allKeywords.ToList().FindIndex(e => e.name == "Bracken");
 
-        __instance.enemyFiles[index].creatureName = "Mwocha";
-        __instance.enemyFiles[index].displayText = "";
+        __instance.enemyFiles[fileIndex].creatureName = "Mwocha";
+        __instance.enemyFiles[fileIndex].displayText = "";
 
-        __instance.enemyFiles[index].displayVideo = ModBase.mogaDog;
+        __instance.enemyFiles[fileIndex].displayVideo = ModBase.mogaDog;
 
 
-        __instance.terminalNodes.allKeywords[index2].word = "Mwocha";
+        __instance.terminalNodes.allKeywords[keywordIndex].word = "Mwocha";
     }
 }
